@@ -17,7 +17,7 @@ public static class Program {
 		}
 		foreach (float t in new[] { -1, 0.5f, 1, 2.5f, 9 })
 			Console.WriteLine("GetPositionOnPath(" + t + ") = " + path.GetPositionOnPath(t));
-		path.gameObject.SendMessage("Debug01"); // Print PathPointOrder
+		path.gameObject.SendMessage("DebugPrintPathPointOrder");
 
 		Console.WriteLine("== Airlock");
 		Engine.Reset();

@@ -111,12 +111,12 @@ public class BezierPath : MonoBehaviour {
 
 	#region Debugging
 	[ContextMenu("Update Bezier Curves")]
-	private void Debug00() {
+	private void DebugUpdateBezierCurves() {
 		UpdateBezierCurves();
 	}
 
 	[ContextMenu("Print PathPointOrder")]
-	private void Debug01() {
+	private void DebugPrintPathPointOrder() {
 		foreach (var pp in PathPoints) {
 			Debug.Log(pp.transform.name + " " + pp.BezierCurve);
 		}

@@ -46,7 +46,7 @@ public class PathPoint : MonoBehaviour {
 
 	#region Debugging
 	[ContextMenu("Print Bezier Curves")]
-	private void Debug00() {
+	private void DebugPrintBezierCurves() {
 		Debug.Log(BezierCurve);
 	}
 	#endregion

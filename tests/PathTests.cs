@@ -54,11 +54,11 @@ public class PathTests : EngineTest {
 		PathPoint first = path.PathPoints[0];
 		first.transform.position = new Vector3(0, 0, -4);
 		first.gameObject.SendMessage("OnDrawGizmos");
-		path.gameObject.SendMessage("Debug00"); // Update Bezier Curves
+		path.gameObject.SendMessage("DebugUpdateBezierCurves");
 		Assert.Equal(first.Point, path.GetPositionOnPath(0));
 
-		string order = Output(() => path.gameObject.SendMessage("Debug01")); // Print PathPointOrder
-		string curves = Output(() => first.gameObject.SendMessage("Debug00")); // Print Bezier Curves
+		string order = Output(() => path.gameObject.SendMessage("DebugPrintPathPointOrder"));
+		string curves = Output(() => first.gameObject.SendMessage("DebugPrintBezierCurves"));
 		Assert.Contains("Point 2 " + path.PathPoints[2].BezierCurve, order);
 		Assert.StartsWith("Point 0 BezierCurve contents:", order);
 		Assert.Equal(first.BezierCurve + System.Environment.NewLine, curves);
