@@ -33,8 +33,7 @@ public class BezierPath : MonoBehaviour {
 		// Tangent and Handle and gets a fresh BezierCurve. The destroyed old entries stay in the
 		// list until the null sweep in UpdateBezierCurves removes them.
 		foreach (PathPoint pathPoint in new List<PathPoint>(PathPoints)) {
-			var go = pathPoint.gameObject;
-			PathPoint pp = go.AddComponent<PathPoint>();
+			PathPoint pp = pathPoint.gameObject.AddComponent<PathPoint>();
 			pp.Point = pathPoint.Point;
 			pp.Tangent = pathPoint.Tangent;
 			pp.Handle = pathPoint.Handle;

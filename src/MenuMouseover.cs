@@ -36,9 +36,7 @@ public class MenuMouseover : MonoBehaviour
 		}
 
 		myText.SetActive(true);
-		var index = MC.main.IndexOf(myText);
-		MC.MenuLocation = index;
-
+		MC.MenuLocation = MC.main.IndexOf(myText);
 	}
 
 	void HideText()
